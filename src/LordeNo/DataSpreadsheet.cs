@@ -175,6 +175,122 @@ namespace LordeNo
                 Logging.AddEvent(LogEvent.TYPE.ERR, "DataSpreadsheet::Initialise", "Failed to launch Excel. Error: " + e.Message);
             }
         }
+        /// <summary>
+        /// Adds a new workbook: the calibration test sheet where CalibrationTestExecution is set,
+        /// otherwise the first data set, with the data chart where ExcelChartPresent. Returns
+        /// whether the worksheet is open.
+        /// </summary>
+        public bool Open()
+        {
+            if (!ExcelApplicationCreated)
+                return false;
+            try
+            {
+                excelWorkbooks = excelApplication.Workbooks;
+                excelCurrentWorkbook = excelWorkbooks.Add();
+                excelWorksheets = excelCurrentWorkbook.Worksheets;
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[1];
+                excelApplication.WorkbookBeforeClose += new Microsoft.Office.Interop.Excel.AppEvents_WorkbookBeforeCloseEventHandler(Event_WorkbookBeforeClose);
+                if (CalibrationTestExecution != null)
+                {
+                    SetTestRoutineHeader(CALIBRATION_TEST_HEADER_ROW, CALIBRATION_TEST_HEADER_COLUMN, CALIBRATION_TEST_SETTING_VALUE_OFFSET);
+                    SetTestRoutineDataPointHeaders(CALIBRATION_TEST_DATA_POINTS_ROW, CALIBRATION_TEST_DATA_POINTS_COLUMN);
+                    ExcelWorksheetOpen = true;
+                    UpdateCalibrationTest();
+                    return true;
+                }
+                listDataSetStartingLocations.Add(new DataSetStartingLocation(intTorqueToSpreadsheetCurrentColumn, intTorqueToSpreadsheetCurrentRow));
+                if (ExcelChartPresent)
+                {
+                    excelTorqueToSpreadsheetChart = CreateChart(TORQUE_TO_SPREADSHEET_DATA_CHART_X_POSITION, TORQUE_TO_SPREADSHEET_DATA_CHART_Y_POSITION, TORQUE_TO_SPREADSHEET_DATA_CHART_WIDTH, TORQUE_TO_SPREADSHEET_DATA_CHART_HEIGHT);
+                    SetupChartDataSeries();
+                }
+                excelCurrentWorksheet.Cells[intTorqueToSpreadsheetCurrentRow, intTorqueToSpreadsheetCurrentColumn].Select();
+                ExcelWorksheetOpen = true;
+            }
+            catch (Exception e)
+            {
+                Logging.AddEvent(LogEvent.TYPE.ERR, "DataSpreadsheet::Open", "Failed to open Excel spreadsheet. Error: " + e.Message);
+                return false;
+            }
+            return true;
+        }
+        /// <summary>
+        /// Fills the calibration template of the UUT type with the test's unit details and samples
+        /// and exports it to PDF. Returns an empty string, or the error to show the user.
+        /// </summary>
+        public string ExportToPDF(string strFilename)
+        {
+            TestRoutine testRoutine = CalibrationTestExecution.TestRoutine;
+            string strTemplate = EXPORT_TO_PDF_ELECTRIC_TEMPLATE;
+            string strTargetPointer = EXPORT_TO_PDF_PNEUMATIC_HYDRAULIC_TARGET_POINTER;
+            if (testRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC)
+                strTemplate = EXPORT_TO_PDF_PNEUMATIC_TEMPLATE;
+            else if (testRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC)
+                strTemplate = EXPORT_TO_PDF_HYDRAULIC_TEMPLATE;
+            else
+                strTargetPointer = EXPORT_TO_PDF_ELECTRIC_TARGET_POINTER;
+            strTemplate = AppDomain.CurrentDomain.BaseDirectory + strTemplate;
+            if (!System.IO.File.Exists(strTemplate))
+            {
+                Logging.AddEvent(LogEvent.TYPE.ERR, "DataSpreadsheet::ExportToPDF", Properties.Resources.ERROR_TEMPLATE_NOT_FOUND + " " + strTemplate);
+                return Properties.Resources.ERROR_TEMPLATE_NOT_FOUND;
+            }
+            try
+            {
+                excelWorkbooks = excelApplication.Workbooks;
+                excelCurrentWorkbook = excelWorkbooks.Open(strTemplate);
+                excelWorksheets = excelCurrentWorkbook.Worksheets;
+            }
+            catch (Exception e)
+            {
+                Logging.AddEvent(LogEvent.TYPE.ERR, "DataSpreadsheet::ExportToPDF", Properties.Resources.ERROR_FAILED_TO_OPEN_TEMPLATE + " " + strTemplate + ". Error: " + e.Message);
+                Shutdown();
+                return Properties.Resources.ERROR_FAILED_TO_OPEN_TEMPLATE;
+            }
+            try
+            {
+                foreach (Microsoft.Office.Interop.Excel._Worksheet worksheet in excelWorksheets)
+                    worksheet.Unprotect(EXPORT_TO_PDF_PASSWORD);
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[EXPORT_TO_PDF_INPUT_WORKSHEET];
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_INPUT_DESCRIPTION_ROW, EXPORT_TO_PDF_INPUT_COLUMN] = testRoutine.UUTDescription;
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_INPUT_MODEL_TYPE_ROW, EXPORT_TO_PDF_INPUT_COLUMN] = testRoutine.UUTModelType;
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_INPUT_MODEL_NUMBER_ROW, EXPORT_TO_PDF_INPUT_COLUMN] = testRoutine.UUTModelNumber;
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_INPUT_SERIAL_NUMBER_ROW, EXPORT_TO_PDF_INPUT_COLUMN] = testRoutine.UUTSerialNumber;
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[EXPORT_TO_PDF_UNCERTAINTY_WORKSHEET];
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_UUT_ACCURACY_ROW, EXPORT_TO_PDF_UUT_ACCURACY_COLUMN] = testRoutine.UUTPercentageAccuracy;
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[EXPORT_TO_PDF_SUPPORT_WORKSHEET];
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_UUT_MAXIMUM_TORQUE_ROW, EXPORT_TO_PDF_UUT_MAXIMUM_TORQUE_COLUMN] = testRoutine.UUTMaximumTorque;
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_UUT_MAXIMUM_PRESSURE_ROW, EXPORT_TO_PDF_UUT_MAXIMUM_PRESSURE_COLUMN] = testRoutine.UUTMaximumPressure;
+                CurrentPercentageLimit = testRoutine.PercentageLimit;
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[EXPORT_TO_PDF_CERTIFICATE_WORKSHEET];
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_SAMPLES_PER_DATA_POINT_ROW, EXPORT_TO_PDF_CALIBRATION_DETAILS_COLUMN] = testRoutine.SamplesPerDataPoint;
+                excelCurrentWorksheet.Cells[EXPORT_TO_PDF_LIMIT_POINT_ROW, EXPORT_TO_PDF_CALIBRATION_DETAILS_COLUMN] = CurrentPercentageLimit;
+                // One row per sample in order, each pointing at its data point's target on the
+                // certificate.
+                excelCurrentWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorksheets[EXPORT_TO_PDF_READINGS_WORKSHEET];
+                int intRow = EXPORT_TO_PDF_STARTING_ROW;
+                for (int intDataPoint = 0; intDataPoint < CalibrationTestExecution.listDataPoints.Count; intDataPoint++)
+                {
+                    foreach (double dblSample in CalibrationTestExecution.listDataPoints[intDataPoint].Samples)
+                    {
+                        excelCurrentWorksheet.Cells[intRow, EXPORT_TO_PDF_TARGET_COLUMN] = string.Format(strTargetPointer, EXPORT_TO_PDF_TARGET_SOURCE_START_ROW + intDataPoint);
+                        excelCurrentWorksheet.Cells[intRow++, EXPORT_TO_PDF_SAMPLE_COLUMN] = dblSample;
+                    }
+                }
+                excelCurrentWorkbook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, strFilename);
+            }
+            catch (Exception e)
+            {
+                Logging.AddEvent(LogEvent.TYPE.ERR, "DataSpreadsheet::ExportToPDF", "Failed to export " + strTemplate + " to " + strFilename + ". Error: " + e.Message);
+                return e.Message;
+            }
+            finally
+            {
+                Shutdown();
+            }
+            return string.Empty;
+        }
         public void Show()
         {
             // Does nothing until a worksheet is open.
@@ -364,7 +480,7 @@ namespace LordeNo
             excelCurrentWorksheet.Cells[intRow + 4, intColumn] = "'" + Properties.Resources.LABEL_UUT_RATED_TORQUE;
             // Hydraulic and pneumatic tools get a sixth header row for maximum pressure. Other
             // types stop at rated torque.
-            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
             {
                 excelCurrentWorksheet.Cells[intRow + 5, intColumn] = "'" + Properties.Resources.LABEL_UUT_MAXIMUM_RATED_PRESSURE;
             }
@@ -375,13 +491,13 @@ namespace LordeNo
             // These unit strings are kept in fields and reused by SetTestRoutineDataPointValues.
             // The header must be written first, or the data point rows get blank units.
             strTorqueUnits = Properties.Resources.OPTION_UUT_TORQUE_UNITS_LBFT;
-            if (CalibrationTestExecution.TestRoutine.UUTTorqueUnits == TestRoutine.TORQUE_UNITS.NM)
+            if (CalibrationTestExecution.TestRoutine.UUTTorqueUnits == TestRoutine.UUT_TORQUE_UNITS_NM)
                 strTorqueUnits = Properties.Resources.OPTION_UUT_TORQUE_UNITS_NM;
             excelCurrentWorksheet.Cells[intRow + 4, intColumn + intSettingsOffset] = "'" + CalibrationTestExecution.TestRoutine.UUTMaximumTorque + " " + strTorqueUnits;
-            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
             {
                 strPressureUnits = Properties.Resources.OPTION_UUT_PRESSURE_UNITS_PSI;
-                if (CalibrationTestExecution.TestRoutine.UUTPressureUnits == TestRoutine.PRESSURE_UNITS.BAR)
+                if (CalibrationTestExecution.TestRoutine.UUTPressureUnits == TestRoutine.UUT_PRESSURE_UNITS_BAR)
                     strPressureUnits = Properties.Resources.OPTION_UUT_PRESSURE_UNITS_BAR;
                 excelCurrentWorksheet.Cells[intRow + 5, intColumn + intSettingsOffset] = "'" + CalibrationTestExecution.TestRoutine.UUTMaximumPressure + " " + strPressureUnits;
             }
@@ -400,7 +516,7 @@ namespace LordeNo
             // Units sit at a fixed offset of 10, so the sample columns from offset 5 fit before
             // them for up to 5 samples per data point.
             excelCurrentWorksheet.Cells[intRow, intColumn + 10] = Properties.Resources.HEADER_UNITS;
-            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+            if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
             {
                 excelCurrentWorksheet.Cells[intRow, intColumn + 11] = Properties.Resources.HEADER_PRESSURE;
             }
@@ -441,7 +557,7 @@ namespace LordeNo
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 4 + s] = CalibrationTestExecution.listDataPoints[n - 1].Samples[s - 1];
                     }
                     excelCurrentWorksheet.Cells[intRow + n, intColumn + 10] = strTorqueUnits;
-                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
                     {
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 11] = CalibrationTestExecution.listDataPoints[n - 1].RequiredPressure + " " + strPressureUnits;
                     }
@@ -465,7 +581,7 @@ namespace LordeNo
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 4 + s] = string.Empty;
                     }
                     excelCurrentWorksheet.Cells[intRow + n, intColumn + 10] = strTorqueUnits;
-                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
                     {
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 11] = CalibrationTestExecution.listDataPoints[n - 1].RequiredPressure + " " + strPressureUnits;
                     }
@@ -483,7 +599,7 @@ namespace LordeNo
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 4 + s] = string.Empty;
                     }
                     excelCurrentWorksheet.Cells[intRow + n, intColumn + 10] = string.Empty;
-                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.TEST_TYPE.PNEUMATIC))
+                    if ((CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_HYDRAULIC) || (CalibrationTestExecution.TestRoutine.UUTType == TestRoutine.UUT_TYPE_PNEUMATIC))
                     {
                         excelCurrentWorksheet.Cells[intRow + n, intColumn + 11] = string.Empty;
                     }
@@ -663,24 +779,24 @@ namespace LordeNo
             int intLeftPosition = 0;    // 0 is the left edge of the worksheet
             for (int intColumn = 1; intColumn < intLeft; intColumn++)
             {
-                intLeftPosition += excelCurrentWorksheet.Columns[intColumn].Width;
+                intLeftPosition += (int)excelCurrentWorksheet.Columns[intColumn].Width;
             }
             int intTopPosition = 0;    // 0 from the top of the worksheet
             for (int intRow = 1; intRow < intTop; intRow++)
             {
-                intTopPosition += excelCurrentWorksheet.Rows[intRow].Height;
+                intTopPosition += (int)excelCurrentWorksheet.Rows[intRow].Height;
             }
             int intChartWidth = 0;
             // Width and height sum the first intWidth columns and the first intHeight rows,
             // whatever the left and top positions are.
             for (int intColumn = 1; intColumn <= intWidth; intColumn++)
             {
-                intChartWidth += excelCurrentWorksheet.Columns[intColumn].Width;
+                intChartWidth += (int)excelCurrentWorksheet.Columns[intColumn].Width;
             }
             int intChartHeight = 0;
             for (int intCol = 1; intCol <= intHeight; intCol++)
             {
-                intChartHeight += excelCurrentWorksheet.Rows[intCol].Height;
+                intChartHeight += (int)excelCurrentWorksheet.Rows[intCol].Height;
             }
             //make a little margin within the current worksheet - aligns better with graph gridlines
             intChartWidth -= 1;

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace LordeNo.Tests
+{
+    public class LoggingTests
+    {
+        [Fact]
+        public void EventsGoToTheLogFileAndContinueInANewFilePastMaxFileSize()
+        {
+            Logging.MaxFileSize = 1;
+            Logging.StartLogging(@"Test Logs\");
+            string strFirstFile = Logging.CurrentLogFile;
+            Logging.AddEvent(LogEvent.TYPE.INFO, "TEST", "first event");
+            Assert.Contains("|INFO|TEST|first event|", File.ReadAllText(strFirstFile));
+
+            // The next file is named by the second it starts in.
+            Thread.Sleep(1100);
+            while (Logging.CurrentLogFile == strFirstFile)
+                Logging.AddEvent(LogEvent.TYPE.RAWDATA, "TEST", new string('x', 100));
+            Logging.MaxFileSize = 1000;
+            Assert.Contains("|LOG CHANGE|Log continued in " + Logging.CurrentLogFile, File.ReadAllLines(strFirstFile).Last());
+            Assert.Contains("|LOG CHANGE|Log continued from " + strFirstFile, File.ReadAllText(Logging.CurrentLogFile));
+        }
+
+        [Fact]
+        public void ParseReadsALoggedLineBackAndTurnsAMalformedLineIntoAnError()
+        {
+            LogEvent logEvent = LogEvent.Parse(new LogEvent(LogEvent.TYPE.WARNING, "ID", "description", "trace", "details").ToString());
+            Assert.Equal(LogEvent.TYPE.WARNING, logEvent.Category);
+            Assert.Equal(new[] { "ID", "description", "trace", "details" }, new[] { logEvent.ID, logEvent.Description, logEvent.StackTrace, logEvent.DetailedDescription });
+
+            logEvent = LogEvent.Parse("not|a|log line");
+            Assert.Equal(LogEvent.TYPE.ERR, logEvent.Category);
+            Assert.Equal("LOG ERROR", logEvent.ID);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace LordeNo.Tests
+{
+    public class TestRoutineTests
+    {
+        [Fact]
+        public void ASavedTestRoutineLoadsBackIntoAFreshOne()
+        {
+            TestRoutine testRoutine = new TestRoutine();
+            testRoutine.Name = "Routine";
+            testRoutine.UUTType = TestRoutine.UUT_TYPE_HYDRAULIC;
+            testRoutine.UUTSerialNumber = "SN-1";
+            testRoutine.UUTModelType = "Wrench";
+            testRoutine.UUTModelNumber = "W-10";
+            testRoutine.UUTMaximumTorque = 1500;
+            testRoutine.UUTTorqueUnits = TestRoutine.UUT_TORQUE_UNITS_NM;
+            testRoutine.UUTMaximumPressure = 690;
+            testRoutine.UUTPressureUnits = TestRoutine.UUT_PRESSURE_UNITS_PSI;
+            testRoutine.UUTDescription = "Hydraulic wrench";
+            testRoutine.UUTPercentageAccuracy = 3;
+            Assert.Equal("Routine-W-10-Wrench-SN-1.trf", testRoutine.ConstructDefaultFilename());
+            string strFilename = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + TestRoutine.TEST_ROUTINE_FILE_EXTENSION);
+            testRoutine.SetFilename(strFilename);
+            testRoutine.SaveTestRoutine();
+
+            // Every TestRoutine shares its values, and a new one resets them to the defaults.
+            TestRoutine loadedTestRoutine = new TestRoutine();
+            Assert.Equal(string.Empty, loadedTestRoutine.Name);
+            loadedTestRoutine.SetFilename(strFilename);
+            Assert.True(loadedTestRoutine.LoadTestRoutine());
+            Assert.Equal(new object[] { "Routine", TestRoutine.UUT_TYPE_HYDRAULIC, "SN-1", "Wrench", "W-10", 1500.0, TestRoutine.UUT_TORQUE_UNITS_NM, 690.0, TestRoutine.UUT_PRESSURE_UNITS_PSI, "Hydraulic wrench", 3.0 },
+                         new object[] { loadedTestRoutine.Name, loadedTestRoutine.UUTType, loadedTestRoutine.UUTSerialNumber, loadedTestRoutine.UUTModelType, loadedTestRoutine.UUTModelNumber, loadedTestRoutine.UUTMaximumTorque, loadedTestRoutine.UUTTorqueUnits, loadedTestRoutine.UUTMaximumPressure, loadedTestRoutine.UUTPressureUnits, loadedTestRoutine.UUTDescription, loadedTestRoutine.UUTPercentageAccuracy });
+
+            loadedTestRoutine.SetFilename(strFilename + ".missing");
+            Assert.False(loadedTestRoutine.LoadTestRoutine());
+        }
+
+        [Fact]
+        public void ATestRunsFiveDataPointsOfFiveSamplesAgainstItsLimits()
+        {
+            TestRoutine testRoutine = new TestRoutine();
+            testRoutine.UUTMaximumTorque = 1000;
+            testRoutine.PercentageLimit = 5;
+            TestExecution testExecution = new TestExecution(testRoutine);
+            Assert.Equal(TestExecution.TEST_STATUS.EMPTY, testExecution.Status);
+            testExecution.RemoveLatestSample();
+
+            for (int intSample = 0; intSample < 5; intSample++)
+                Assert.False(testExecution.AddSample(200));
+            Assert.Equal(2, testExecution.CurrentDataPointNumber);
+            // Back across the data point: the new one goes and the last sample of the first.
+            testExecution.RemoveLatestSample();
+            Assert.Equal(1, testExecution.CurrentDataPointNumber);
+            Assert.Equal(5, testExecution.CurrentSampleNumber);
+            testExecution.AddSample(200);
+
+            foreach (double dblSample in new[] { 430, 430, 430, 430, 430, 550, 590, 600, 610, 650 })
+                testExecution.AddSample(dblSample);
+            Assert.Equal(new[] { 20.0, 40, 60, 80 }, testExecution.listDataPoints.Select(dataPoint => dataPoint.PercentageOfMaximumTorque));
+            Assert.Equal(new[] { 190.0, 380, 570 }, testExecution.listDataPoints.Take(3).Select(dataPoint => dataPoint.LowerLimit));
+            Assert.Equal(new[] { 210.0, 420, 630 }, testExecution.listDataPoints.Take(3).Select(dataPoint => dataPoint.UpperLimit));
+            Assert.Equal(new[] { TestDataPoint.SAMPLE_STATUS.OK, TestDataPoint.SAMPLE_STATUS.HIGH, TestDataPoint.SAMPLE_STATUS.OK, TestDataPoint.SAMPLE_STATUS.EMPTY },
+                         testExecution.listDataPoints.Select(dataPoint => dataPoint.Status).ToArray());
+            Assert.Equal(TestExecution.TEST_STATUS.NOK, testExecution.Status);
+
+            for (int intSample = 0; intSample < 9; intSample++)
+                Assert.False(testExecution.AddSample(700));
+            Assert.Equal(TestDataPoint.SAMPLE_STATUS.LOW, testExecution.listDataPoints[3].Status);
+            Assert.True(testExecution.AddSample(1000));
+            Assert.True(testExecution.TestComplete);
+            Assert.Equal(5, testExecution.listDataPoints.Count);
+            Assert.Equal(Properties.Resources.TEXT_CALIBRATION_TEST_COMPLETE, testExecution.CurrentPrompt);
+        }
+    }
+}
