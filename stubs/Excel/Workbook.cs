@@ -159,16 +159,11 @@ namespace Microsoft.Office.Interop.Excel
             return worksheet;
         }
         /// <summary>
-        /// Index is 1-based, or a worksheet's name.
+        /// Index is 1-based.
         /// </summary>
         public object this[object Index]
         {
-            get
-            {
-                if (Index is string)
-                    return this.First(worksheet => worksheet.Name == (string)Index);
-                return base[Convert.ToInt32(Index) - 1];
-            }
+            get { return base[Convert.ToInt32(Index) - 1]; }
         }
     }
 

@@ -9,10 +9,15 @@ namespace LordeNo.Tests
     public class LoggingTests
     {
         [Fact]
-        public void EventsGoToTheLogFileAndContinueInANewFilePastMaxFileSize()
+        public void OldLogsAreDeletedAndEventsContinueInANewFilePastMaxFileSize()
         {
+            string strOldFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Test Logs", "old.log");
+            Directory.CreateDirectory(Path.GetDirectoryName(strOldFile));
+            File.WriteAllText(strOldFile, string.Empty);
+            File.SetLastWriteTime(strOldFile, DateTime.Now.AddHours(-Logging.NoHoursToKeep - 1));
             Logging.MaxFileSize = 1;
             Logging.StartLogging(@"Test Logs\");
+            Assert.False(File.Exists(strOldFile));
             string strFirstFile = Logging.CurrentLogFile;
             Logging.AddEvent(LogEvent.TYPE.INFO, "TEST", "first event");
             Assert.Contains("|INFO|TEST|first event|", File.ReadAllText(strFirstFile));

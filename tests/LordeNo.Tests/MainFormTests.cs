@@ -24,7 +24,7 @@ namespace LordeNo.Tests
                 using (MainForm mainForm = new MainForm())
                 {
                     Assert.Equal(Properties.Resources.CRANE_PROGRAM_TITLE, mainForm.Text);
-                    Assert.Equal(Analyzer.PORT, mainForm.Controls.Find("comboBoxComPorts", true)[0].Text);
+                    Assert.Equal(0, ((ComboBox)mainForm.Controls.Find("comboBoxComPorts", true)[0]).SelectedIndex);
                     Assert.Equal(Properties.Resources.BUTTON_DISCONNECT, mainForm.Controls.Find("buttonConnect", true)[0].Text);
                     Assert.Equal(Properties.Resources.LISTENING_STATUS_LISTENING, mainForm.Controls.Find("labelListeningStatus", true)[0].Text);
                     mainForm.Close();
