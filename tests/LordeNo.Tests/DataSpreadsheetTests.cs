@@ -48,7 +48,7 @@ namespace LordeNo.Tests
             Assert.Empty(savedWorkbook.Series);
         }
 
-        static TestRoutine Routine(int intUUTType)
+        internal static TestRoutine Routine(int intUUTType)
         {
             TestRoutine testRoutine = new TestRoutine();
             testRoutine.Name = "Routine";

@@ -10,18 +10,8 @@ namespace LordeNo.Tests
         [Fact]
         public void ASavedTestRoutineLoadsBackIntoAFreshOne()
         {
-            TestRoutine testRoutine = new TestRoutine();
-            testRoutine.Name = "Routine";
-            testRoutine.UUTType = TestRoutine.UUT_TYPE_HYDRAULIC;
-            testRoutine.UUTSerialNumber = "SN-1";
-            testRoutine.UUTModelType = "Wrench";
-            testRoutine.UUTModelNumber = "W-10";
-            testRoutine.UUTMaximumTorque = 1500;
-            testRoutine.UUTTorqueUnits = TestRoutine.UUT_TORQUE_UNITS_NM;
-            testRoutine.UUTMaximumPressure = 690;
+            TestRoutine testRoutine = DataSpreadsheetTests.Routine(TestRoutine.UUT_TYPE_HYDRAULIC);
             testRoutine.UUTPressureUnits = TestRoutine.UUT_PRESSURE_UNITS_PSI;
-            testRoutine.UUTDescription = "Hydraulic wrench";
-            testRoutine.UUTPercentageAccuracy = 3;
             Assert.Equal("Routine-W-10-Wrench-SN-1.trf", testRoutine.ConstructDefaultFilename());
             string strFilename = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + TestRoutine.TEST_ROUTINE_FILE_EXTENSION);
             testRoutine.SetFilename(strFilename);
@@ -32,7 +22,7 @@ namespace LordeNo.Tests
             Assert.Equal(string.Empty, loadedTestRoutine.Name);
             loadedTestRoutine.SetFilename(strFilename);
             Assert.True(loadedTestRoutine.LoadTestRoutine());
-            Assert.Equal(new object[] { "Routine", TestRoutine.UUT_TYPE_HYDRAULIC, "SN-1", "Wrench", "W-10", 1500.0, TestRoutine.UUT_TORQUE_UNITS_NM, 690.0, TestRoutine.UUT_PRESSURE_UNITS_PSI, "Hydraulic wrench", 3.0 },
+            Assert.Equal(new object[] { "Routine", TestRoutine.UUT_TYPE_HYDRAULIC, "SN-1", "Wrench", "W-10", 1000.0, TestRoutine.UUT_TORQUE_UNITS_NM, 700.0, TestRoutine.UUT_PRESSURE_UNITS_PSI, "Torque wrench", 4.0 },
                          new object[] { loadedTestRoutine.Name, loadedTestRoutine.UUTType, loadedTestRoutine.UUTSerialNumber, loadedTestRoutine.UUTModelType, loadedTestRoutine.UUTModelNumber, loadedTestRoutine.UUTMaximumTorque, loadedTestRoutine.UUTTorqueUnits, loadedTestRoutine.UUTMaximumPressure, loadedTestRoutine.UUTPressureUnits, loadedTestRoutine.UUTDescription, loadedTestRoutine.UUTPercentageAccuracy });
 
             loadedTestRoutine.SetFilename(strFilename + ".missing");
