@@ -60,10 +60,10 @@ public class Logging
     /// </summary>
     public static double NoDaysToKeep
     {   set
-        {   NoHoursToKeep = ((int) value * HOURS_PER_DAY);
+        {   NoHoursToKeep = (int) (value * HOURS_PER_DAY);
         }
         get
-        {   return (NoHoursToKeep / HOURS_PER_DAY);
+        {   return ((double) NoHoursToKeep / HOURS_PER_DAY);
         }
     }
     /// <summary>
@@ -132,10 +132,15 @@ public class Logging
     /// Sets the name of the log file to which logging is written to
     /// </summary>
     private static void CreateFileName()
-    {   M_udtFileInfo = new FileInfo(AppDomain.CurrentDomain.BaseDirectory + @"\" +
-                                     M_strBaseFileName + " "
-                                   + Assembly.GetExecutingAssembly().GetName().Name + " "
-                                   + DateTime.Now.ToString(DATE_FORMAT) + FILE_TYPE);
+    {   string strFileName = AppDomain.CurrentDomain.BaseDirectory + @"\" +
+                             M_strBaseFileName + " "
+                           + Assembly.GetExecutingAssembly().GetName().Name + " "
+                           + DateTime.Now.ToString(DATE_FORMAT);
+        M_udtFileInfo = new FileInfo(strFileName + FILE_TYPE);
+        //A full file of the same second is continued in a numbered one
+        for (int intFileNo = 2; M_udtFileInfo.Exists && M_udtFileInfo.Length > MaxFileSize * BYTES_PER_KILOBYTE; intFileNo++)
+        {   M_udtFileInfo = new FileInfo(strFileName + " " + intFileNo + FILE_TYPE);
+        }
 
         if (M_udtFileInfo.Directory.Exists)
         {   DeleteOldFiles();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.IO.Ports;
 using System.Timers;
@@ -135,9 +136,10 @@ namespace LordeNo {
                     // and the sample stays 0 with empty units.
                     if (commDataSet.Length >= 3) {  // need at least mode/torque/units
                         ReceivingData = true;
+                        timerDelayedOff.Enabled = false;    // data arrived, so no postponed ReceivingData = false
                         MeasurementMode = commDataSet[MEASUREMENT_MODE];
                         // torque value
-                        if (!double.TryParse(commDataSet[TORQUE_VALUE], out double res)) {
+                        if (!double.TryParse(commDataSet[TORQUE_VALUE], NumberStyles.Float, CultureInfo.InvariantCulture, out double res)) {
                             torque.Torque = 0;  // it's an issue if it won't parse as it should be parseable
                         } else {
                             torque.Torque = res;
@@ -146,7 +148,7 @@ namespace LordeNo {
                     }
                     // Span comes only from the fifth field. The angle field at index 3 is skipped.
                     if (commDataSet.Length >= 5) {  // if there's also span - take it in as well
-                        if (!double.TryParse(commDataSet[SPAN_VALUE], out double span)) {
+                        if (!double.TryParse(commDataSet[SPAN_VALUE], NumberStyles.Float, CultureInfo.InvariantCulture, out double span)) {
                             torque.Span = 0;  // it's an issue if it won't parse as it should be parseable
                         } else {
                             torque.Span = span;

@@ -214,7 +214,8 @@ namespace LordeNo
             if (strFilename == null)
                 return;
             testRoutine.SetFilename(strFilename);
-            testRoutine.SaveTestRoutine();
+            if (!testRoutine.SaveTestRoutine())
+                MessageBox.Show(this, Properties.Resources.ERROR_FAILED_TO_SAVE_TEST_ROUTINE, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void buttonLoadTestRoutine_Click(object sender, EventArgs e)

@@ -16,20 +16,19 @@ namespace LordeNo
 
         #region Projetc Info and User Settings (Do Not Modify)
         
-        // All of these variables are declared as static because all test routine features are stored in 
-        // a file (TRF) and must require the memeber functionality to stay non static in order to read the project
-        // settings from TRF.
-        private static String M_strName;
-        private static Int32 M_intUUTType;
-        private static String M_strUUTSerialNumber;
-        private static String M_strUUTModelType;
-        private static String M_strUUTModelNumber;
-        private static Double M_dblUUTMaximumTorque;
-        private static Int32 M_intUUTTorqueUnits;
-        private static Double M_dblUUTMaximumPressure;
-        private static Int32 M_intUUTPressureUnits;
-        private static String M_strUUTDescription;
-        private static Double M_dblUUTAccuracy;
+        // All test routine features are stored in a file (TRF). Each instance keeps its own, so a
+        // new or loaded routine leaves the others' settings as they are.
+        private String M_strName;
+        private Int32 M_intUUTType;
+        private String M_strUUTSerialNumber;
+        private String M_strUUTModelType;
+        private String M_strUUTModelNumber;
+        private Double M_dblUUTMaximumTorque;
+        private Int32 M_intUUTTorqueUnits;
+        private Double M_dblUUTMaximumPressure;
+        private Int32 M_intUUTPressureUnits;
+        private String M_strUUTDescription;
+        private Double M_dblUUTAccuracy;
 
         #endregion
 
@@ -188,9 +187,9 @@ namespace LordeNo
             return M_strTestRoutineFile;
         }
 
-        public void SaveTestRoutine()
+        public Boolean SaveTestRoutine()
         {
-            TestRoutine.SaveTestRoutineAs(M_strTestRoutineFile, this);
+            return TestRoutine.SaveTestRoutineAs(M_strTestRoutineFile, this);
         }
 
         /// <summary>
@@ -206,10 +205,8 @@ namespace LordeNo
             Boolean booResult = false;
             TestRoutine udtTestRoutineTemp = new TestRoutine();
 
-            if (File.Exists(M_strTestRoutineFile))
+            if (File.Exists(M_strTestRoutineFile) && TestRoutine.LoadTestRoutineFrom(M_strTestRoutineFile, ref udtTestRoutineTemp))
             {
-                TestRoutine.LoadTestRoutineFrom(M_strTestRoutineFile, ref udtTestRoutineTemp);
-
                 Name                   = udtTestRoutineTemp.Name;
                 UUTType                = udtTestRoutineTemp.UUTType;
                 UUTSerialNumber        = udtTestRoutineTemp.UUTSerialNumber;
@@ -228,8 +225,10 @@ namespace LordeNo
             return booResult;
         }
 
-        private static void SaveTestRoutineAs(String P_strFilename, TestRoutine P_udtTestRoutine)
+        private static Boolean SaveTestRoutineAs(String P_strFilename, TestRoutine P_udtTestRoutine)
         {
+            Boolean booResult = false;
+
             try
             {
                 using (StreamWriter oStreamWriter = new StreamWriter(P_strFilename))
@@ -237,10 +236,13 @@ namespace LordeNo
                     XmlSerializer udtXmlSerializer = new XmlSerializer(typeof(TestRoutine));
                     udtXmlSerializer.Serialize(oStreamWriter, P_udtTestRoutine);
                 }
+                booResult = true;
             }
             catch (Exception udtException)
             {   Logging.AddEvent(LogEvent.TYPE.ERR, "SaveTestRoutineAs",  "Error Logged when attempting to Save Test Routine: ", udtException.Message);
             }
+
+            return booResult;
         }
 
         private static Boolean LoadTestRoutineFrom(String P_strFilename, ref TestRoutine P_udtTestRoutine)
@@ -250,7 +252,7 @@ namespace LordeNo
 
             try
             {
-                using (FileStream oFileStream = new FileStream(P_strFilename, FileMode.Open))
+                using (FileStream oFileStream = new FileStream(P_strFilename, FileMode.Open, FileAccess.Read))
                 {
                     P_udtTestRoutine = (TestRoutine)udtXmlSerializer.Deserialize(oFileStream);
                     oFileStream.Close();

@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
-// TestRoutine and Logging keep their state in static fields, so tests run one at a time.
+// Logging keeps its state in static fields, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LordeNo.Tests

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace LordeNo.Tests
@@ -12,18 +11,23 @@ namespace LordeNo.Tests
         public void OldLogsAreDeletedAndEventsContinueInANewFilePastMaxFileSize()
         {
             string strOldFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Test Logs", "old.log");
+            string strRecentFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Test Logs", "recent.log");
             Directory.CreateDirectory(Path.GetDirectoryName(strOldFile));
             File.WriteAllText(strOldFile, string.Empty);
-            File.SetLastWriteTime(strOldFile, DateTime.Now.AddHours(-Logging.NoHoursToKeep - 1));
+            File.WriteAllText(strRecentFile, string.Empty);
+            Logging.NoDaysToKeep = 0.5;
+            File.SetLastWriteTime(strOldFile, DateTime.Now.AddHours(-13));
+            File.SetLastWriteTime(strRecentFile, DateTime.Now.AddHours(-11));
             Logging.MaxFileSize = 1;
             Logging.StartLogging(@"Test Logs\");
+            Logging.NoDaysToKeep = 10;
             Assert.False(File.Exists(strOldFile));
+            Assert.True(File.Exists(strRecentFile));
             string strFirstFile = Logging.CurrentLogFile;
             Logging.AddEvent(LogEvent.TYPE.INFO, "TEST", "first event");
             Assert.Contains("|INFO|TEST|first event|", File.ReadAllText(strFirstFile));
 
-            // The next file is named by the second it starts in.
-            Thread.Sleep(1100);
+            // A full file continues in a new one, also within the second it was started in.
             while (Logging.CurrentLogFile == strFirstFile)
                 Logging.AddEvent(LogEvent.TYPE.RAWDATA, "TEST", new string('x', 100));
             Logging.MaxFileSize = 1000;

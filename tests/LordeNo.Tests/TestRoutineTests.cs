@@ -15,11 +15,12 @@ namespace LordeNo.Tests
             Assert.Equal("Routine-W-10-Wrench-SN-1.trf", testRoutine.ConstructDefaultFilename());
             string strFilename = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + TestRoutine.TEST_ROUTINE_FILE_EXTENSION);
             testRoutine.SetFilename(strFilename);
-            testRoutine.SaveTestRoutine();
+            Assert.True(testRoutine.SaveTestRoutine());
 
-            // Every TestRoutine shares its values, and a new one resets them to the defaults.
+            // A new TestRoutine has the defaults, and leaves the others' values as they are.
             TestRoutine loadedTestRoutine = new TestRoutine();
             Assert.Equal(string.Empty, loadedTestRoutine.Name);
+            Assert.Equal("Routine", testRoutine.Name);
             loadedTestRoutine.SetFilename(strFilename);
             Assert.True(loadedTestRoutine.LoadTestRoutine());
             Assert.Equal(new object[] { "Routine", TestRoutine.UUT_TYPE_HYDRAULIC, "SN-1", "Wrench", "W-10", 1000.0, TestRoutine.UUT_TORQUE_UNITS_NM, 700.0, TestRoutine.UUT_PRESSURE_UNITS_PSI, "Torque wrench", 4.0 },
@@ -27,6 +28,13 @@ namespace LordeNo.Tests
 
             loadedTestRoutine.SetFilename(strFilename + ".missing");
             Assert.False(loadedTestRoutine.LoadTestRoutine());
+            // A routine that can't be read or written is reported, and the loaded one stays.
+            File.WriteAllText(strFilename, "not a routine");
+            loadedTestRoutine.SetFilename(strFilename);
+            Assert.False(loadedTestRoutine.LoadTestRoutine());
+            Assert.Equal("Routine", loadedTestRoutine.Name);
+            loadedTestRoutine.SetFilename(Path.Combine(strFilename + ".missing", "routine.trf"));
+            Assert.False(loadedTestRoutine.SaveTestRoutine());
         }
 
         [Fact]

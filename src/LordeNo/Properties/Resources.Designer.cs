@@ -136,6 +136,11 @@ namespace LordeNo.Properties {
                 return ResourceManager.GetString("ERROR_FAILED_TO_OPEN_TEMPLATE", resourceCulture);
             }
         }
+        internal static string ERROR_FAILED_TO_SAVE_TEST_ROUTINE {
+            get {
+                return ResourceManager.GetString("ERROR_FAILED_TO_SAVE_TEST_ROUTINE", resourceCulture);
+            }
+        }
         internal static string ERROR_TEMPLATE_NOT_FOUND {
             get {
                 return ResourceManager.GetString("ERROR_TEMPLATE_NOT_FOUND", resourceCulture);
