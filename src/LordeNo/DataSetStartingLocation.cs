@@ -8,10 +8,10 @@ namespace LordeNo
         /// <summary>
         /// Both coordinates default to 1 when a caller omits them.
         /// </summary>
-        public DataSetStartingLocation(int instStartX = 1, int instStartY = 1)
+        public DataSetStartingLocation(int intStartX = 1, int intStartY = 1)
         {
-            StartX = instStartX;
-            StartY = instStartY;
+            StartX = intStartX;
+            StartY = intStartY;
         }
     }
 }

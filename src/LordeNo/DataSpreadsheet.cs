@@ -794,9 +794,9 @@ namespace LordeNo
                 intChartWidth += (int)excelCurrentWorksheet.Columns[intColumn].Width;
             }
             int intChartHeight = 0;
-            for (int intCol = 1; intCol <= intHeight; intCol++)
+            for (int intRow = 1; intRow <= intHeight; intRow++)
             {
-                intChartHeight += (int)excelCurrentWorksheet.Rows[intCol].Height;
+                intChartHeight += (int)excelCurrentWorksheet.Rows[intRow].Height;
             }
             //make a little margin within the current worksheet - aligns better with graph gridlines
             intChartWidth -= 1;
@@ -831,7 +831,7 @@ namespace LordeNo
             objChart.Axes(Microsoft.Office.Interop.Excel.XlAxisType.xlValue, Microsoft.Office.Interop.Excel.XlAxisGroup.xlPrimary).MaximumScale = floatMaximumYvalue + (range / 10);
             objChart.Axes(Microsoft.Office.Interop.Excel.XlAxisType.xlValue, Microsoft.Office.Interop.Excel.XlAxisGroup.xlPrimary).HasMajorGridlines = false;
         }
-        private void AddSeries(Microsoft.Office.Interop.Excel.Chart objChart, string strSeriesName, string strXValues, string strYValues, bool boolNoMaker = false, bool boolLimitLine = false, int intColorIndex = 0)
+        private void AddSeries(Microsoft.Office.Interop.Excel.Chart objChart, string strSeriesName, string strXValues, string strYValues, bool boolNoMarker = false, bool boolLimitLine = false, int intColorIndex = 0)
         {
             try
             {
@@ -842,7 +842,7 @@ namespace LordeNo
                 objSeries.XValues = "=(" + strXValues + ")";
                 objSeries.Values = "=(" + strYValues + ")";
                 objSeries.Name = strSeriesName;
-                if (boolNoMaker)
+                if (boolNoMarker)
                 {
                     objSeries.MarkerStyle = Microsoft.Office.Interop.Excel.XlMarkerStyle.xlMarkerStyleNone;
                 }

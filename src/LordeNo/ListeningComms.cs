@@ -77,7 +77,7 @@ namespace LordeNo {
         /// Clears both flags so that the caller waits for a new peak. This class never sets them
         /// true.
         /// </summary>
-        public void ListenForNewPeakReaking() {
+        public void ListenForNewPeakReading() {
             StartOfPeakReading = false;
             EndOfPeakReading = false;
         }

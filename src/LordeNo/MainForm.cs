@@ -79,7 +79,7 @@ namespace LordeNo
             if (listeningComms.StartOfPeakReading && listeningComms.EndOfPeakReading)
             {
                 PostReading(peakTorqueSample.Torque.ToString());
-                listeningComms.ListenForNewPeakReaking();
+                listeningComms.ListenForNewPeakReading();
             }
             ShowListeningStatus();
         }

@@ -10,9 +10,9 @@ namespace LordeNo {
             Units = string.Empty;
             Span = 0;
         }
-        public TorqueSample(double torqueValue, string spanUnits, double spanValue) {
+        public TorqueSample(double torqueValue, string torqueUnits, double spanValue) {
             Torque = torqueValue;
-            Units = spanUnits;
+            Units = torqueUnits;
             Span = spanValue;
         }
         /// <summary>
