@@ -779,24 +779,24 @@ namespace LordeNo
             int intLeftPosition = 0;    // 0 is the left edge of the worksheet
             for (int intColumn = 1; intColumn < intLeft; intColumn++)
             {
-                intLeftPosition += (int)excelCurrentWorksheet.Columns[intColumn].Width;
+                intLeftPosition += excelCurrentWorksheet.Columns[intColumn].Width;
             }
             int intTopPosition = 0;    // 0 from the top of the worksheet
             for (int intRow = 1; intRow < intTop; intRow++)
             {
-                intTopPosition += (int)excelCurrentWorksheet.Rows[intRow].Height;
+                intTopPosition += excelCurrentWorksheet.Rows[intRow].Height;
             }
             int intChartWidth = 0;
             // Width and height sum the first intWidth columns and the first intHeight rows,
             // whatever the left and top positions are.
             for (int intColumn = 1; intColumn <= intWidth; intColumn++)
             {
-                intChartWidth += (int)excelCurrentWorksheet.Columns[intColumn].Width;
+                intChartWidth += excelCurrentWorksheet.Columns[intColumn].Width;
             }
             int intChartHeight = 0;
             for (int intRow = 1; intRow <= intHeight; intRow++)
             {
-                intChartHeight += (int)excelCurrentWorksheet.Rows[intRow].Height;
+                intChartHeight += excelCurrentWorksheet.Rows[intRow].Height;
             }
             //make a little margin within the current worksheet - aligns better with graph gridlines
             intChartWidth -= 1;
@@ -865,15 +865,13 @@ namespace LordeNo
         {
             // Builds a quoted R1C1 range with the sheet name. For example, rows 6 to 6 and columns
             // 1 to 4 on Sheet1 give 'Sheet1'!R6C1:R6C4.
-            string strChartLocation = "'" + excelCurrentWorksheet.Name + "'!R" + intStartRowNumber + "C" + intStartColumnNumber + ":R" + intEndRowNumber + "C" + intEndColumnNumber;
-            return strChartLocation;
+            return "'" + excelCurrentWorksheet.Name + "'!R" + intStartRowNumber + "C" + intStartColumnNumber + ":R" + intEndRowNumber + "C" + intEndColumnNumber;
         }
         private string GetLimitChartLocation(int intStartRowNumber, int intEndRowNumber, int intColumnNumber)
         {
             // Builds a union of two single cells rather than a block. For example, row 3, row 3,
             // column 1 gives 'Sheet1'!R3C1,'Sheet1'!R3C1, which is two equal y points.
-            string strHighLimitLocation = "'" + excelCurrentWorksheet.Name + "'!R" + intStartRowNumber + "C" + intColumnNumber + ",'" + excelCurrentWorksheet.Name + "'!R" + intEndRowNumber + "C" + intColumnNumber;
-            return strHighLimitLocation;
+            return "'" + excelCurrentWorksheet.Name + "'!R" + intStartRowNumber + "C" + intColumnNumber + ",'" + excelCurrentWorksheet.Name + "'!R" + intEndRowNumber + "C" + intColumnNumber;
         }
         /// <summary>
         /// The signature matches Excel's WorkbookBeforeClose event. boolCancel is left unchanged so
