@@ -8,7 +8,7 @@ using System.Reflection;
 /// Basic logging functionality
 /// </summary>
 public class Logging
-{   public delegate void UpdateStatusEventHandler(LogEvent P_strStatus);
+{   public delegate void UpdateStatusEventHandler(LogEvent P_udtLogEvent);
     public static event UpdateStatusEventHandler UpdateStatus;
 
     private static string M_strBaseFileName;

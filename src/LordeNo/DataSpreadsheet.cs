@@ -525,9 +525,9 @@ namespace LordeNo
         {
             // Formatting is applied again on every update, because the prompt cell is rewritten
             // each time.
-            Range datapointLabel = excelCurrentWorksheet.Range[excelCurrentWorksheet.Cells[intRow, intColumn], excelCurrentWorksheet.Cells[intRow, intColumn]];
-            datapointLabel.Font.Color = System.Drawing.Color.DarkBlue;
-            datapointLabel.Font.Bold = true;
+            Range promptLabel = excelCurrentWorksheet.Range[excelCurrentWorksheet.Cells[intRow, intColumn], excelCurrentWorksheet.Cells[intRow, intColumn]];
+            promptLabel.Font.Color = System.Drawing.Color.DarkBlue;
+            promptLabel.Font.Bold = true;
             excelCurrentWorksheet.Cells[intRow, intColumn] = CalibrationTestExecution.CurrentPrompt;
         }
         private void SetTestRoutineStatus(int intRow, int intColumn, int intStatusOffset)
