@@ -299,11 +299,10 @@ namespace Microsoft.Office.Interop.Excel
     }
 }
 
+// DataSpreadsheet names this namespace but calls nothing in it.
 namespace Microsoft.Office.Core
 {
     public enum MsoTriState
     {
-        msoFalse = 0,
-        msoTrue = -1,
     }
 }
